@@ -8,7 +8,6 @@ namespace ezwizard
 	using System.Text.RegularExpressions;
 	using System.Web.UI.HtmlControls;
 	using Ramco.VW.RT.Web.Controls;
-	using Util;
 	using Ramco.VW.RT.State;
 	using System.Diagnostics;
 

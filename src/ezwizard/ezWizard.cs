@@ -2,20 +2,14 @@ using System;
 using System.Xml;
 using Ramco.VW.RT.Web.Core;
 using enx = Ramco.VW.RT.Web.Core.ServiceExecutor;
-using Ramco.Sec.LP.ServiceAgent;
 using System.Web;
 using Ramco.VW.RT.State;
-using Ramco.Web.UI.Utility;
 using System.Xml.Xsl;
 using Ramco.VW.RT.AsyncResult;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Ramco.DataType;
-using Ramco.Data;
 using System.Data.SqlTypes;
 using System.Data.Common;
-using Ramco.Metastorm.MDA;
-using Ramco.Utility;
 
 
 

@@ -105,53 +105,53 @@ namespace ezwizard
             {
                 //Update the Tree Images using the Control name  and Node Type(ex:folder or root)
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/folderopen.gif", "businessprocesstree~~businessprocess~~vwt_openimage");
+                oDefaultNTConfig.Add("businessprocesstree~~businessprocess~~vwt_openimage", "../Themes/Treecontrol/Images/folderopen.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/notexpandable.gif", "businessprocesstree~~businessprocess~~vwt_notexpandedimage");
+                oDefaultNTConfig.Add("businessprocesstree~~businessprocess~~vwt_notexpandedimage", "../Themes/Treecontrol/Images/notexpandable.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/notexpandable.gif", "businessprocesstree~~businessprocess~~vwt_expandableimage");
+                oDefaultNTConfig.Add("businessprocesstree~~businessprocess~~vwt_expandableimage", "../Themes/Treecontrol/Images/notexpandable.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/expanded.gif", "businessprocesstree~~businessprocess~~vwt_expandedimage");
+                oDefaultNTConfig.Add("businessprocesstree~~businessprocess~~vwt_expandedimage", "../Themes/Treecontrol/Images/expanded.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/folder.gif", "businessprocesstree~~businessprocess~~vwt_closeimage");
+                oDefaultNTConfig.Add("businessprocesstree~~businessprocess~~vwt_closeimage", "../Themes/Treecontrol/Images/folder.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/folder.gif", "businessprocesstree~~businessprocess~~vwt_checkimage");
+                oDefaultNTConfig.Add("businessprocesstree~~businessprocess~~vwt_checkimage", "../Themes/Treecontrol/Images/folder.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/unchecked.gif", "businessprocesstree~~businessprocess~~vwt_uncheckimage");
+                oDefaultNTConfig.Add("businessprocesstree~~businessprocess~~vwt_uncheckimage", "../Themes/Treecontrol/Images/unchecked.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/partchecked.gif", "businessprocesstree~~businessprocess~~chkbox_parial_chkimg");
+                oDefaultNTConfig.Add("businessprocesstree~~businessprocess~~chkbox_parial_chkimg", "../Themes/Treecontrol/Images/partchecked.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/folderopen.gif", "businessprocesstree~~root~~vwt_openimage");
+                oDefaultNTConfig.Add("businessprocesstree~~root~~vwt_openimage", "../Themes/Treecontrol/Images/folderopen.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/notexpandable.gif", "businessprocesstree~~root~~vwt_notexpandedimage");
+                oDefaultNTConfig.Add("businessprocesstree~~root~~vwt_notexpandedimage", "../Themes/Treecontrol/Images/notexpandable.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/notexpandable.gif", "businessprocesstree~~root~~vwt_expandableimage");
+                oDefaultNTConfig.Add("businessprocesstree~~root~~vwt_expandableimage", "../Themes/Treecontrol/Images/notexpandable.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/expanded.gif", "businessprocesstree~~root~~vwt_expandedimage");
+                oDefaultNTConfig.Add("businessprocesstree~~root~~vwt_expandedimage", "../Themes/Treecontrol/Images/expanded.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/folder.gif", "businessprocesstree~~root~~vwt_closeimage");
+                oDefaultNTConfig.Add("businessprocesstree~~root~~vwt_closeimage", "../Themes/Treecontrol/Images/folder.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/folder.gif", "businessprocesstree~~root~~vwt_checkimage");
+                oDefaultNTConfig.Add("businessprocesstree~~root~~vwt_checkimage", "../Themes/Treecontrol/Images/folder.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/unchecked.gif", "businessprocesstree~~root~~vwt_uncheckimage");
+                oDefaultNTConfig.Add("businessprocesstree~~root~~vwt_uncheckimage", "../Themes/Treecontrol/Images/unchecked.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/partchecked.gif", "businessprocesstree~~root~~chkbox_parial_chkimg");
+                oDefaultNTConfig.Add("businessprocesstree~~root~~chkbox_parial_chkimg", "../Themes/Treecontrol/Images/partchecked.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/folderopen.gif", "businessprocesstree~~subprocess~~vwt_openimage");
+                oDefaultNTConfig.Add("businessprocesstree~~subprocess~~vwt_openimage", "../Themes/Treecontrol/Images/folderopen.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/notexpandable.gif", "businessprocesstree~~subprocess~~vwt_notexpandedimage");
+                oDefaultNTConfig.Add("businessprocesstree~~subprocess~~vwt_notexpandedimage", "../Themes/Treecontrol/Images/notexpandable.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/notexpandable.gif", "businessprocesstree~~subprocess~~vwt_expandableimage");
+                oDefaultNTConfig.Add("businessprocesstree~~subprocess~~vwt_expandableimage", "../Themes/Treecontrol/Images/notexpandable.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/expanded.gif", "businessprocesstree~~subprocess~~vwt_expandedimage");
+                oDefaultNTConfig.Add("businessprocesstree~~subprocess~~vwt_expandedimage", "../Themes/Treecontrol/Images/expanded.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/folder.gif", "businessprocesstree~~subprocess~~vwt_closeimage");
+                oDefaultNTConfig.Add("businessprocesstree~~subprocess~~vwt_closeimage", "../Themes/Treecontrol/Images/folder.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/folder.gif", "businessprocesstree~~subprocess~~vwt_checkimage");
+                oDefaultNTConfig.Add("businessprocesstree~~subprocess~~vwt_checkimage", "../Themes/Treecontrol/Images/folder.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/unchecked.gif", "businessprocesstree~~subprocess~~vwt_uncheckimage");
+                oDefaultNTConfig.Add("businessprocesstree~~subprocess~~vwt_uncheckimage", "../Themes/Treecontrol/Images/unchecked.gif");
 
-                oDefaultNTConfig.Add("../Themes/Treecontrol/Images/partchecked.gif", "businessprocesstree~~subprocess~~chkbox_parial_chkimg");
+                oDefaultNTConfig.Add("businessprocesstree~~subprocess~~chkbox_parial_chkimg", "../Themes/Treecontrol/Images/partchecked.gif");
 
                 return null;
             }
@@ -190,6 +190,66 @@ namespace ezwizard
             Boolean oRetResult = false;
 
             return oRetResult;
+        }
+
+        /// <summary>
+        /// this method would build the tree context from the answer of the service the task ran, and render it
+        /// </summary>
+        /// <param name="cContextItemsTree">context item dictionary</param>
+        /// <param name="sTabName">tab name</param>
+        /// <param name="sTaskName">task name</param>
+        /// <param name="pScreenInfoNode">screen information of the response</param>
+        public bool GetTaskData_Tree(ref Dictionary<string, object> cContextItemsTree, string sTabName, string sTaskName, ref XmlNode pScreenInfoNode)
+        {
+            IServiceExecutor oServiceExecutor = ((ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"]).GetServiceExecutor();
+
+            if (!ProcessTree(ref cContextItemsTree, oServiceExecutor.OutMTD, oServiceExecutor.ServiceName))
+                return false;
+
+            return GetScreenData_Tree(ref cContextItemsTree, sTabName, ref pScreenInfoNode);
+        }
+
+        /// <summary>
+        /// this method would render the tree held in the context
+        /// </summary>
+        /// <param name="cContextItemsTree">context item dictionary</param>
+        /// <param name="sTabName">tab name</param>
+        /// <param name="pScreenInfoNode">screen information of the response</param>
+        public bool GetScreenData_Tree(ref Dictionary<string, object> cContextItemsTree, string sTabName, ref XmlNode pScreenInfoNode)
+        {
+            Object oTree = null;
+
+            if (!cContextItemsTree.TryGetValue("businessprocesstree", out oTree))
+                return false;
+
+            pScreenInfoNode.AppendChild(pScreenInfoNode.OwnerDocument.ImportNode((XmlNode)oTree, true));
+
+            return true;
+        }
+
+        /// <summary>
+        /// this method would take the node selected in the tree into the context
+        /// </summary>
+        /// <param name="cContextItemsTree">context item dictionary</param>
+        /// <param name="sTabName">tab name</param>
+        /// <param name="pScreenInfoNode">screen information posted</param>
+        public bool UpdateScreenData_Tree(ref Dictionary<string, object> cContextItemsTree, string sTabName, ref XmlNode pScreenInfoNode)
+        {
+            Object oTree = null;
+
+            XmlElement oSelectedNode = pScreenInfoNode.SelectSingleNode("c[@i='businessprocesstree']") as XmlElement;
+
+            if (oSelectedNode == null)
+                return false;
+
+            pScreenInfoNode.RemoveChild(oSelectedNode);
+
+            if (!cContextItemsTree.TryGetValue("businessprocesstree", out oTree))
+                return false;
+
+            ((XmlElement)oTree).SetAttribute("sel", oSelectedNode.GetAttribute("sel"));
+
+            return true;
         }
 
         /// <summary>

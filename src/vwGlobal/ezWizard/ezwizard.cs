@@ -4,10 +4,10 @@ namespace ezwizard
 	using System.Xml;
     using System.Xml.Serialization;
     using System.Data.Common;
-	using Norvano.VW.RT.Web.Core;
-	using Plf.Ui.Norvano.Utility;
+	using Ramco.VW.RT.Web.Core;
+	using Plf.Ui.Ramco.Utility;
     using System.Web;
-	using Norvano.VW.RT.State;
+	using Ramco.VW.RT.State;
 	
 	internal sealed partial class ezwizard : CILBO
 	{

@@ -7,14 +7,12 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
-using Norvano.VW.RT.Web.Core;
-using Norvano.VW.RT.Web.Position;
-using Norvano.VW.RT.Web.Controls;
+using Ramco.VW.RT.Web.Core;
+using Ramco.VW.RT.Web.Controls;
 using System.Text.RegularExpressions;
 using System.Xml.Xsl;
-using Norvano.VW.RT.Web.Presentation;
 using System.Security.Cryptography;
-using Plf.Ui.Norvano.Utility;
+using Plf.Ui.Ramco.Utility;
 
 
 namespace ezwizard

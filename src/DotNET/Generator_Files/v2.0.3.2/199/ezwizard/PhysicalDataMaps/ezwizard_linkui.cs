@@ -3,12 +3,12 @@ using System.Xml;
 using System.Web;
 using System.Web.UI;
 using System.Collections.Generic;
-using Norvano.VW.RT.State;
-using Norvano.VW.RT.AsyncResult;
-using Norvano.VW.RT.Web.Controls;
-using Norvano.VW.RT.Web.Core;
-using Norvano.VW.RT.Web.Core.Controls.LayoutControls;
-using Plf.Ui.Norvano.Utility;
+using Ramco.VW.RT.State;
+using Ramco.VW.RT.AsyncResult;
+using Ramco.VW.RT.Web.Controls;
+using Ramco.VW.RT.Web.Core;
+using Ramco.VW.RT.Web.Core.Controls.LayoutControls;
+using Plf.Ui.Ramco.Utility;
 
 
 	namespace ezwizard
@@ -16,38 +16,38 @@ using Plf.Ui.Norvano.Utility;
 		[Serializable]
 		sealed internal class ezwizard_linkui : CILBO
 		{
-			private Norvano.VW.RT.Web.Controls.Edit m_conrvwrt_cctxt_component = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conrvwrt_cctxt_ou = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conrvwrt_lctxt_ou = new Norvano.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conrvwrt_cctxt_component = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conrvwrt_cctxt_ou = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conrvwrt_lctxt_ou = new Ramco.VW.RT.Web.Controls.Edit();
 
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnhdncustomer = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnhdnproject = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnprj_hdn_ctrl = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl1 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl10 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl2 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl3 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl4 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl5 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl6 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl7 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl8 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl9 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_date_ctrl1 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_date_ctrl2 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_date_ctrl3 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_datetime_ctrl1 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_datetime_ctrl2 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_datetime_ctrl3 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_int_ctrl1 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_int_ctrl2 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_int_ctrl3 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_num_ctrl1 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_num_ctrl2 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_num_ctrl3 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_time_ctrl1 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_time_ctrl2 = new Norvano.VW.RT.Web.Controls.Edit();
-			private Norvano.VW.RT.Web.Controls.Edit m_conhdnwiz_link_time_ctrl3 = new Norvano.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnhdncustomer = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnhdnproject = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnprj_hdn_ctrl = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl1 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl10 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl2 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl3 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl4 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl5 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl6 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl7 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl8 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_ctrl9 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_date_ctrl1 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_date_ctrl2 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_date_ctrl3 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_datetime_ctrl1 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_datetime_ctrl2 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_datetime_ctrl3 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_int_ctrl1 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_int_ctrl2 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_int_ctrl3 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_num_ctrl1 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_num_ctrl2 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_num_ctrl3 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_time_ctrl1 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_time_ctrl2 = new Ramco.VW.RT.Web.Controls.Edit();
+			private Ramco.VW.RT.Web.Controls.Edit m_conhdnwiz_link_time_ctrl3 = new Ramco.VW.RT.Web.Controls.Edit();
 
 			private Button _btnwiz_save = new Button();
 

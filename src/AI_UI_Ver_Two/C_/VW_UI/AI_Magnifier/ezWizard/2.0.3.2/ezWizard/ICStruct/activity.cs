@@ -1,7 +1,7 @@
 using System;
 using System.Web;
 using System.Collections.Generic;
-using Norvano.VW.RT.Web.Core;
+using Ramco.VW.RT.Web.Core;
 namespace ezwizard
 {
      /// <summary>
