@@ -15,8 +15,6 @@ namespace Ramco.VW.RT.Web.Controls
 
 		public string ID { get { return m_sID; } }
 
-		public ControlType Type { get; private set; }
-
 		public long RowCount { get { return m_Rows.Count == 0 ? 0 : new List<long>(m_Rows.Keys)[m_Rows.Count - 1]; } }
 
 		public IList<string> Views { get { return m_Views; } }
@@ -24,7 +22,6 @@ namespace Ramco.VW.RT.Web.Controls
 		public void SetIdentity(string sID, ControlType eType)
 		{
 			m_sID = sID;
-			Type = eType;
 		}
 
 		public void AddView(string sViewName, bool bVisible, string sDataType, string sFormat, string sPrecision)
@@ -157,8 +154,6 @@ namespace Ramco.VW.RT.Web.Core.Controls.LayoutControls
 	public class LayoutControl : ILayoutControl
 	{
 		private string m_sID = string.Empty;
-		private List<string> m_Controls = new List<string>();
-		private List<string> m_LayoutControls = new List<string>();
 
 		public string ID { get { return m_sID; } }
 
@@ -166,6 +161,27 @@ namespace Ramco.VW.RT.Web.Core.Controls.LayoutControls
 		{
 			m_sID = sID;
 		}
+
+		public virtual void Clear()
+		{
+		}
+	}
+
+	[Serializable]
+	public class Button : LayoutControl
+	{
+	}
+
+	[Serializable]
+	public class Section : LayoutControl
+	{
+	}
+
+	[Serializable]
+	public class Tab : LayoutControl, ITabControl
+	{
+		private List<string> m_Controls = new List<string>();
+		private List<string> m_LayoutControls = new List<string>();
 
 		public void AddControl(string sControlID)
 		{
@@ -187,25 +203,10 @@ namespace Ramco.VW.RT.Web.Core.Controls.LayoutControls
 			return m_LayoutControls.ToArray();
 		}
 
-		public void Clear()
+		public override void Clear()
 		{
 			m_Controls.Clear();
 			m_LayoutControls.Clear();
 		}
-	}
-
-	[Serializable]
-	public class Button : LayoutControl
-	{
-	}
-
-	[Serializable]
-	public class Section : LayoutControl
-	{
-	}
-
-	[Serializable]
-	public class Tab : LayoutControl, ITabControl
-	{
 	}
 }

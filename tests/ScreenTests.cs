@@ -74,9 +74,18 @@ namespace tests
 			SessionManager session = Requests.Session(host);
 			IILBO screen = session.GetActivity("ezwizard").GetILBO("ezwizard");
 			Assert.True(screen.IsPreProcess1 && screen.IsPreProcess2 && screen.IsPreProcess3);
+			int nControls = 0;
 			foreach (string sTab in new[] { "bookmark", "businessprocess", "favorites", "mainpage", "menumap", "menutag", "myinbox", "mytools", "notepad", "preference", "systemparameters", "wizard", "wizard1" })
+			{
 				Assert.Equal(sTab, screen.GetTabControl(sTab).ID);
-			foreach (string sControlID in new[] { "chkchksearchsubonly", "cmbcmbviewby", "dspnew_activityname", "hdnwiz_link_time_ctrl3", "mlfavgrid", "radsubscriptionlevel", "txtperformedaction", "rvwrt_cctxt_ou" })
+				foreach (string sControlID in screen.GetTabControl(sTab).GetControls())
+				{
+					Assert.Equal(sControlID, ((Control)screen.GetControl(sControlID)).ID);
+					nControls++;
+				}
+			}
+			Assert.Equal(107, nControls);
+			foreach (string sControlID in new[] { "rvwrt_cctxt_component", "rvwrt_cctxt_ou", "rvwrt_lctxt_ou" })
 				Assert.NotNull(screen.GetControlX(sControlID));
 			Assert.IsType<Multiline>(screen.GetControl("mlwizardml"));
 			Assert.IsType<Combo>(screen.GetControl("cmbcmbsearchby"));
