@@ -147,7 +147,7 @@ namespace Ramco.VW.RT.Web.Core
 
 		protected virtual bool ExecuteService(IServiceExecutor objServiceExecutor, string sServiceName)
 		{
-			return objServiceExecutor == null ? ExecuteService(sServiceName) : objServiceExecutor.ExecuteService();
+			return (objServiceExecutor ?? MapControlViews(sServiceName)).ExecuteService();
 		}
 
 		protected virtual IAsyncResult BeginExecuteService(AsyncCallback cb, VWRequestState reqState)
@@ -157,7 +157,7 @@ namespace Ramco.VW.RT.Web.Core
 
 		protected virtual IAsyncResult BeginExecuteService(AsyncCallback cb, VWRequestState reqState, IServiceExecutor objServiceExecutor)
 		{
-			return objServiceExecutor == null ? BeginExecuteService(cb, reqState) : objServiceExecutor.BeginExecuteService(cb, reqState);
+			return (objServiceExecutor ?? MapControlViews(reqState.ServiceName)).BeginExecuteService(cb, reqState);
 		}
 
 		protected virtual bool EndExecuteService(IAsyncResult ar)

@@ -1,3 +1,5 @@
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Xml;
 using Ramco.VW.RT.Web.Core;
 using Xunit;
@@ -28,6 +30,15 @@ namespace tests
 			Assert.Equal("key2", screen.GetDataItem("12534", "actlaunchkey", 1));
 			Assert.Throws<System.Exception>(() => screen.GetDataItem("99", "activityname", 1));
 			Assert.Contains("message: ILBO0005 Invalid LinkID", Requests.Run(host, "query")[0]);
+
+			SetExtension(screen);
+			Assert.Single(Regex.Matches(Requests.Run(host, "tasksync ezwizacthelp ezwmainsnsearchtr")[0], "service: ezwizacthelp ezwmainsnsrsearch"));
+		}
+
+		// The runtime's extension flag: a screen with an extension still runs each of its own services once.
+		private static void SetExtension(IILBO screen)
+		{
+			typeof(CILBO).GetField("iEDKEIExists", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(screen, true);
 		}
 
 		[Fact]
@@ -43,6 +54,10 @@ namespace tests
 			XmlDocument response = EzwizardTests.Response(output);
 			Assert.Equal("10:30", response.SelectSingleNode("//c[@i='hdnwiz_link_time_ctrl3']").InnerText);
 			Assert.Equal("42", response.SelectSingleNode("//c[@i='hdnwiz_link_int_ctrl2']").InnerText);
+
+			SetExtension(screen);
+			Assert.True(screen.PreProcess3());
+			Assert.Single(Regex.Matches(Requests.Run(host, "query")[0], "service: ezwizard_linkui ezwmainsesrfet"));
 		}
 
 		[Fact]
@@ -73,6 +88,10 @@ namespace tests
 				Assert.Null(EzwizardTests.Response(outputs[13]).SelectSingleNode("//c[@i='mlitemgrd']"));
 				Assert.NotNull(EzwizardTests.Response(outputs[13]).SelectSingleNode("trpi/scri/ii/dtabs/t[@n='groupitem']"));
 			}
+
+			example.Host host = new example.Host(System.IO.TextWriter.Null);
+			SetExtension(Requests.Session(host).GetActivity("ezwizard").GetILBO("managefavourites"));
+			Assert.Single(Regex.Matches(Requests.Run(host, "open managefavourites", "tasksync managefavourites ezwmains4save1tr group")[1], "service: managefavourites ezwmngfavsrgrpsav"));
 		}
 	}
 }

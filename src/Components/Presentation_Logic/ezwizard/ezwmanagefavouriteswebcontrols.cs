@@ -874,7 +874,7 @@ namespace ezwizard {
                     srvExecutor.SetServiceDataSource("itemsequence", FlowAttribute.Output, "managefavourites", "mlitemgrd", "2", string.Empty);
 
                     if (iEDKEIExists)
-                        success = base.ExecuteService(srvExecutor, sServiceName);
+                        return base.ExecuteService(srvExecutor, sServiceName);
                     else
                         return srvExecutor.ExecuteService();
                 }
@@ -893,7 +893,7 @@ namespace ezwizard {
                     srvExecutor.SetServiceDataSource("itemsequence", FlowAttribute.Output, "managefavourites", "mlitemgrd", "2", string.Empty);
 
                     if (iEDKEIExists)
-                        success = base.ExecuteService(srvExecutor, sServiceName);
+                        return base.ExecuteService(srvExecutor, sServiceName);
                     else
                         return srvExecutor.ExecuteService();
                 }
@@ -911,7 +911,7 @@ namespace ezwizard {
                     srvExecutor.SetServiceDataSource("sequenceno", FlowAttribute.Output, "managefavourites", "mlgruopgrd", "3", string.Empty);
 
                     if (iEDKEIExists)
-                        success = base.ExecuteService(srvExecutor, sServiceName);
+                        return base.ExecuteService(srvExecutor, sServiceName);
                     else
                         return srvExecutor.ExecuteService();
                 }
@@ -945,7 +945,7 @@ namespace ezwizard {
                     srvExecutor.SetServiceDataSource("itemsequence", FlowAttribute.Output, "managefavourites", "mlitemgrd", "2", string.Empty);
 
                     if (iEDKEIExists)
-                        success = base.ExecuteService(srvExecutor, sServiceName);
+                        return base.ExecuteService(srvExecutor, sServiceName);
                     else
                         return srvExecutor.ExecuteService();
                 }
@@ -957,7 +957,7 @@ namespace ezwizard {
                     srvExecutor.SetServiceDataSource("groupdesc", FlowAttribute.Output, "managefavourites", "cmbgroupdesc", "cmbgroupdesc", string.Empty);
 
                     if (iEDKEIExists)
-                        success = base.ExecuteService(srvExecutor, sServiceName);
+                        return base.ExecuteService(srvExecutor, sServiceName);
                     else
                         return srvExecutor.ExecuteService();
                 }
@@ -976,7 +976,7 @@ namespace ezwizard {
                     srvExecutor.SetServiceDataSource("itemsequence", FlowAttribute.Output, "managefavourites", "mlitemgrd", "2", string.Empty);
 
                     if (iEDKEIExists)
-                        success = base.ExecuteService(srvExecutor, sServiceName);
+                        return base.ExecuteService(srvExecutor, sServiceName);
                     else
                         return srvExecutor.ExecuteService();
                 }
@@ -999,7 +999,7 @@ namespace ezwizard {
                     srvExecutor.SetServiceDataSource("itemsequence", FlowAttribute.Output, "managefavourites", "mlitemgrd", "2", string.Empty);
 
                     if (iEDKEIExists)
-                        success = base.ExecuteService(srvExecutor, sServiceName);
+                        return base.ExecuteService(srvExecutor, sServiceName);
                     else
                         return srvExecutor.ExecuteService();
                 }

@@ -1228,7 +1228,7 @@ using Plf.Ui.Ramco.Utility;
 						appServiceExecutor.SetServiceDataSource ( "wiz_link_time_ctrl2" , FlowAttribute.Ignore , "ezwizard_linkui" , "hdnwiz_link_time_ctrl2" , "hdnwiz_link_time_ctrl2",string.Empty);
 						appServiceExecutor.SetServiceDataSource ( "wiz_link_time_ctrl3" , FlowAttribute.Ignore , "ezwizard_linkui" , "hdnwiz_link_time_ctrl3" , "hdnwiz_link_time_ctrl3",string.Empty);
 						if(iEDKEIExists)
-							bReturnValue = base.ExecuteService(appServiceExecutor,sServiceName);
+							return base.ExecuteService(appServiceExecutor,sServiceName);
 						else
 							return appServiceExecutor.ExecuteService();
 

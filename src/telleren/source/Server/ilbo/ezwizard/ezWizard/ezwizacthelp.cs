@@ -870,7 +870,7 @@ namespace ezwizard
 		
 				
 					if (iEDKEIExists)
-						bRetVal = base.ExecuteService(objServiceExecutor, sServiceName );
+						return base.ExecuteService(objServiceExecutor, sServiceName );
 					else
 						return objServiceExecutor.ExecuteService();
 					}else
@@ -893,7 +893,7 @@ namespace ezwizard
 		
 				
 					if (iEDKEIExists)
-						bRetVal = base.ExecuteService(objServiceExecutor, sServiceName );
+						return base.ExecuteService(objServiceExecutor, sServiceName );
 					else
 						return objServiceExecutor.ExecuteService();
 				}
