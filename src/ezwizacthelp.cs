@@ -49,11 +49,11 @@ namespace ezwizard
 			/*Context Variable Initialization*/
 
 			SetContextValue("ICT_COMPONENTNAME", "ezWizard");
-			SetContextValue("ICT_COMPONENTDESCRIPTION", (object) "eZee Wizard");
+			SetContextValue("ICT_COMPONENTDESCRIPTION", "eZee Wizard");
 			SetContextValue("ICT_ACTIVITYNAME", "ezwizard");
 			SetContextValue("ICT_ACTIVITYDESCRIPTION", "eZee Wizard");
-			SetContextValue("ICT_ILBOCODE", (object) "ezwizacthelp");
-			SetContextValue("ICT_ILBODESCRIPTION", (object) "eZWizActHelp");
+			SetContextValue("ICT_ILBOCODE", "ezwizacthelp");
+			SetContextValue("ICT_ILBODESCRIPTION", "eZWizActHelp");
 
 			LoadILBODefinition("ezWizard", "ezwizard" , "ezwizacthelp");
 			InitializeTabControls();

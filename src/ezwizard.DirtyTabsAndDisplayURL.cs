@@ -13,14 +13,14 @@ namespace ezwizard
 	{
 		private void AddDirtyTab(XmlDocument xmlDom, XmlElement eltDTabs, string tabName)
 		{
-            XmlElement eltScrInfo = (XmlNode)xmlDom.SelectSingleNode("trpi" + "/" + "scri" + "/" + "ii") as XmlElement;
-            eltDTabs                    = (XmlNode) xmlDom.SelectSingleNode("//dtabs") as XmlElement;
+            XmlElement eltScrInfo = xmlDom.SelectSingleNode("trpi/scri/ii") as XmlElement;
+            eltDTabs                    = xmlDom.SelectSingleNode("//dtabs") as XmlElement;
 			if(eltDTabs == null)
 			{
 				eltDTabs                = xmlDom.CreateElement("dtabs");
 				eltScrInfo.AppendChild(eltDTabs);
 			}
-			XmlElement eltTab           = (XmlNode) xmlDom.SelectSingleNode("//dtabs"+ "/" +"t[@n='"+tabName+"']") as XmlElement;
+			XmlElement eltTab           = xmlDom.SelectSingleNode("//dtabs/t[@n='"+tabName+"']") as XmlElement;
 			if(eltTab == null)
 			{
 				eltTab                  = xmlDom.CreateElement("t");
@@ -47,7 +47,7 @@ namespace ezwizard
 				System.Diagnostics.Trace.WriteLineIf(SessionManager.m_ILActTraceSwitch.TraceInfo, "ObsoleteGetTaskData(sTabName = \"" + sTabName + "\", sTaskName = \"" + sTaskName + "\",  nodeScreenInfo = \"" + nodeScreenInfo.OuterXml + "\" )", "ezwizard "  );
                 objSession = (ISessionManager)HttpContext.Current.Session["SessionManager"];
                 objContext = objSession.GetContextObject();
-                objDom = (XmlDocument)(nodeScreenInfo.OwnerDocument);
+                objDom = nodeScreenInfo.OwnerDocument;
                 if (objDom.SelectSingleNode("trpi/scri/ci") == null)
                 {
                     eltcmd = objDom.CreateElement("ci");
@@ -55,9 +55,9 @@ namespace ezwizard
                 }
                 else
                 {
-                    eltcmd = (XmlNode)objDom.SelectSingleNode("trpi/scri/ci") as XmlElement;
+                    eltcmd = objDom.SelectSingleNode("trpi/scri/ci") as XmlElement;
                 }
-                base.GetTaskData(sTabName, sTaskName, (XmlNode)nodeScreenInfo);
+                base.GetTaskData(sTabName, sTaskName, nodeScreenInfo);
             }
             catch (Exception exp)
             {

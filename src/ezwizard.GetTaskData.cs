@@ -988,7 +988,7 @@ namespace ezwizard
               break;
               #endregion "GetTaskData"
           }
-          base.GetTaskData(sTabName, sTaskName, (XmlNode)nodeScreenInfo);
+          base.GetTaskData(sTabName, sTaskName, nodeScreenInfo);
         }
         else
           ObsoleteGetTaskData(sTabName, sTaskName, nodeScreenInfo);

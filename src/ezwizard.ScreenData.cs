@@ -179,7 +179,7 @@ namespace ezwizard
 
         		catch(Exception e)
         		{
-               			FillMessageObject("ezwizard : GetTabControl(tabName = \""+tabName+"\")","ILBO0105",e.Message.ToString());
+               			FillMessageObject("ezwizard : GetTabControl(tabName = \""+tabName+"\")","ILBO0105",e.Message);
                			throw new Exception(e.Message,e);
         		}
 		}
@@ -504,7 +504,7 @@ namespace ezwizard
                     }
         		catch(Exception e)
         		{
-               			FillMessageObject("ezwizard : GetLayoutControl(layoutControlName = \"" + layoutControlName + "\")", "ILBO0104",e.Message.ToString());
+               			FillMessageObject("ezwizard : GetLayoutControl(layoutControlName = \"" + layoutControlName + "\")", "ILBO0104",e.Message);
                			throw new Exception(e.Message,e);
         		}
 		}
@@ -550,7 +550,7 @@ namespace ezwizard
 			try
 			{
 				Trace.WriteLineIf(SessionManager.m_ILActTraceSwitch.TraceInfo, "GetScreenData(sTabName = \"" + sTabName + "\", nodeScreenInfo =\"" + nodeScreenInfo.OuterXml + "\")","ezwizard ");
-				xmlDoc = ((XmlNode) nodeScreenInfo).OwnerDocument;
+				xmlDoc = nodeScreenInfo.OwnerDocument;
 				objSM = ((ISessionManager) HttpContext.Current.Session["SessionManager"]);
 				objContext = objSM.GetContextObject();
 				objAuthAct = (IAuthorizedActivitiesAndOULists) objSM.GetAuthorizedInfoObject();

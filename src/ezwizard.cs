@@ -258,11 +258,11 @@ namespace ezwizard
 			/*Context Variable Initialization*/
 
 			SetContextValue("ICT_COMPONENTNAME", "ezWizard");
-			SetContextValue("ICT_COMPONENTDESCRIPTION", (object) "eZee Wizard");
+			SetContextValue("ICT_COMPONENTDESCRIPTION", "eZee Wizard");
 			SetContextValue("ICT_ACTIVITYNAME", "ezwizard");
 			SetContextValue("ICT_ACTIVITYDESCRIPTION", "eZee Wizard");
-			SetContextValue("ICT_ILBOCODE", (object) "ezwizard");
-			SetContextValue("ICT_ILBODESCRIPTION", (object) "eZee Wizard");
+			SetContextValue("ICT_ILBOCODE", "ezwizard");
+			SetContextValue("ICT_ILBODESCRIPTION", "eZee Wizard");
 
 			LoadILBODefinition("ezWizard", "ezwizard" , "ezwizard");
 			InitializeTabControls();

@@ -90,7 +90,7 @@ namespace ezwizard
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.WriteLineIf(false, "ProcessTree", ex.Message.ToString());
+                System.Diagnostics.Trace.WriteLineIf(false, "ProcessTree", ex.Message);
                 return false;
             }
             return true;
@@ -157,7 +157,7 @@ namespace ezwizard
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.WriteLineIf(false, "Set_DefaultNodeConfig_Tree", ex.Message.ToString());
+                System.Diagnostics.Trace.WriteLineIf(false, "Set_DefaultNodeConfig_Tree", ex.Message);
                 return null;
             }
         }
@@ -270,7 +270,7 @@ namespace ezwizard
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.WriteLineIf(false, "ResetTreeControls", ex.Message.ToString());
+                System.Diagnostics.Trace.WriteLineIf(false, "ResetTreeControls", ex.Message);
 
             }
 

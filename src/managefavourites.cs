@@ -1481,7 +1481,7 @@ namespace ezwizard {
             }
             catch (Exception e)
             {
-                Trace.WriteLineIf(SessionManager.m_ILActTraceSwitch.TraceError, (string)e.Message, "managefavourites : FillMessageObject(sMethod = \"" + sMethod + "\", sErrNumber = \"" + sErrNumber + "\",  sErrMessage = \"" + sErrMessage + "\")");
+                Trace.WriteLineIf(SessionManager.m_ILActTraceSwitch.TraceError, e.Message, "managefavourites : FillMessageObject(sMethod = \"" + sMethod + "\", sErrNumber = \"" + sErrNumber + "\",  sErrMessage = \"" + sErrMessage + "\")");
             }
         }
         #endregion
