@@ -365,7 +365,6 @@ namespace ezwizard
 		public override bool PerformTask(string sControlID, string sEventName, string sEventDetails, out string sTargetURL)
 		{
 			sTargetURL=string.Empty;
-			long nCounter;bool bID;
 			IDataBroker objDataBroker;
 			IScreenObjectLauncher objScreenLauncher;
 			IMessage objMessage;
@@ -375,7 +374,6 @@ namespace ezwizard
 			try
 			{
 			Trace.WriteLineIf(SessionManager.m_ILActTraceSwitch.TraceInfo,"PerformTask(sControlID = \"" + sControlID + "\",  sEventName = \"" + sEventName + "\", sEventDetails = \"" + sEventDetails + "\")","ezwizacthelp");
-				nCounter =0;bID=false;
 
 				objRTSessionManager =((ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"]);
 				objDataBroker=objRTSessionManager.GetDataBroker();
@@ -411,12 +409,11 @@ namespace ezwizard
 		*/
 		public override IAsyncResult BeginPerformTask(AsyncCallback cb , VWRequestState reqState )
 		{
-			long nCounter;bool bID; IDataBroker objDataBroker;IScreenObjectLauncher objScreenLauncher;IMessage objMessage;IContext ctxContext;IReportManager objReportManager;ISessionManager objRTSessionManager;
+			IDataBroker objDataBroker;IScreenObjectLauncher objScreenLauncher;IMessage objMessage;IContext ctxContext;IReportManager objReportManager;ISessionManager objRTSessionManager;
 			try
 			{
 			Trace.WriteLineIf(SessionManager.m_ILActTraceSwitch.TraceInfo,"BeginPerformTask(sControlID = \"" + reqState.Control + "\",  sEventName = \"" + reqState.EventName + "\", sEventDetails = \"" + reqState.EventDetails + "\")","ezwizacthelp");
 
-				nCounter =0;bID=false;
 
 				objRTSessionManager =((ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"]);
 				objDataBroker=objRTSessionManager.GetDataBroker();
@@ -456,13 +453,10 @@ namespace ezwizard
 		{
 			VWAsyncResult vartmpar = ar as VWAsyncResult;
 			VWRequestState oCurrentState = vartmpar.AsyncState as VWRequestState;
-			VWResponseState tempVWResponseState = vartmpar.ResponseState as VWResponseState;
-			long nCounter;bool bID;
 			IDataBroker objDataBroker;IScreenObjectLauncher objScreenLauncher;IMessage objMessage;IContext ctxContext;IReportManager objReportManager;ISessionManager objRTSessionManager;
 			try
 			{
 			Trace.WriteLineIf(SessionManager.m_ILActTraceSwitch.TraceInfo,"EndPerformTask(sControlID = \"" + oCurrentState.Control + "\",  sEventName = \"" + oCurrentState.EventName + "\", sEventDetails = \"" + oCurrentState.EventDetails + "\")","ezwizacthelp");
-				nCounter=0;bID=false;
 				objRTSessionManager =((ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"]);
 				objDataBroker=objRTSessionManager.GetDataBroker();
 				objScreenLauncher = objRTSessionManager.GetScreenObjectLauncher();
@@ -709,8 +703,8 @@ namespace ezwizard
 		*/
 		public override void GetTaskData(string sTabName, string sTaskName, XmlNode nodeScreenInfo)
 		{
-			string sValue=string.Empty;XmlDocument objScreenInfo=new XmlDocument();ISessionManager objRTSessionManager; IContext ctxContext;IServiceExecutor objServiceExecutor;
-			XmlDocument xmlDom; XmlElement nodeScrn;XmlElement nodeScriptInfo;object objToLaunch;XmlNode nodeScreenLayoutInfo;XmlElement nodePIInfo;
+			ISessionManager objRTSessionManager; IContext ctxContext;
+			XmlDocument xmlDom; XmlElement nodeScrn;XmlElement nodeScriptInfo;XmlNode nodeScreenLayoutInfo;
 	
 			try
 			{
@@ -734,7 +728,6 @@ namespace ezwizard
                     else
 						nodeScriptInfo = xmlDom.SelectSingleNode("trpi/scri/ii") as XmlElement;
 
-					nodePIInfo = null; 
 
            
 				switch (sTaskName.ToLower())
@@ -784,7 +777,7 @@ namespace ezwizard
 
 		private void ObsoleteGetTaskData(string sTabName, string sTaskName, XmlNode nodeScreenInfo)
 		{
-			string sValue=string.Empty;XmlDocument objScreenInfo=new XmlDocument();ISessionManager objRTSessionManager; IContext ctxContext;IServiceExecutor objServiceExecutor;
+			ISessionManager objRTSessionManager; IContext ctxContext;
 			XmlDocument xmlDom; XmlElement nodeScrn;
 			try
 			{
@@ -845,8 +838,6 @@ namespace ezwizard
 		*/
 		protected override bool ExecuteService(string sServiceName)
 		{
-			string sValue= null; //Valid for single row returning DOSs
-			bool bRetVal = true;
 			try
 			{
 				ISessionManager objRTSessionManager =((ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"]);
@@ -914,7 +905,6 @@ namespace ezwizard
 		*/
 		protected override IAsyncResult BeginExecuteService(AsyncCallback cb , VWRequestState reqState )
 		{
-			string sValue= null; //Valid for single row returning DOSs
 			try
 			{
 				ISessionManager objRTSessionManager =((ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"]);
@@ -982,7 +972,6 @@ if (((VWMsgRequest)reqState).ServiceName == "ezwmainsnsrsearch")
 		*/
 		protected override bool EndExecuteService(IAsyncResult ar)
 		{
-			string sValue= null; //Valid for single row returning DOSs
 			bool bRetVal = true;
 			VWRequestState SerOpState = ar.AsyncState as VWRequestState;
 			try
@@ -1139,7 +1128,7 @@ if (((VWMsgRequest)reqState).ServiceName == "ezwmainsnsrsearch")
 		*/
 		public override void GetScreenData(string sTabName, XmlNode nodeScreenInfo)
 		{
-			XmlDocument xmlDom; XmlElement nodeScrn;XmlElement nodeScriptInfo;XmlElement nodeCasCtrl;IContext ctxContext;
+			XmlDocument xmlDom; XmlElement nodeScrn;XmlElement nodeScriptInfo;IContext ctxContext;
 			IAuthorizedActivitiesAndOULists objAuth;ISessionManager objRTSessionManager;
 			XmlNode nodeScreenLayoutInfo;
 			try

@@ -31,7 +31,6 @@ namespace ezwizard
 				//*--- User Code Lock - Do Not Delete --*\\
 
                 long TraversalKey = 0;
-                bool bOriginLink = false;
 
                 ISessionManager m_SM = (ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"];
                 IDataBroker m_DB = m_SM.GetDataBroker();

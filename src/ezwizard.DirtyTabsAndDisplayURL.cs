@@ -34,11 +34,8 @@ namespace ezwizard
         {
 
 
-            string sTableLocation = string.Empty;
-            XmlDocument nodeScreenData = new XmlDocument();
             ISessionManager objSession;
             IContext objContext;
-            IServiceExecutor objExecutor;
             XmlDocument objDom;
             XmlElement eltcmd;
 

@@ -26,7 +26,6 @@ namespace ezwizard
                 //Block Code to Perform the Execution Method - Pl enter added code as required
                 Trace.WriteLineIf(SessionManager.m_ILActTraceSwitch.TraceInfo, "EndPerformTask(sControlID = \"" + reqState.Control + "\",  sEventName = \"" + reqState.EventName + "\", sEventDetails = \"" + reqState.EventDetails + "\")", "ezwizard");
                 //Variable for holding the completion status of (Performing Task, LaunchScreen, ExecuteService) 
-                long lBrokerCookie = 0;
                 bool bReturnStatus = true;
                 ISessionManager sessionManager = HttpContext.Current.Session["SessionManager"] as ISessionManager;
                 IDataBroker dataBroker = sessionManager.GetDataBroker();

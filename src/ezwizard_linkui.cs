@@ -639,8 +639,6 @@ using Plf.Ui.Ramco.Utility;
 			public override Boolean PerformTask(System.String sControlID,System.String sEventName,System.String sEventDetails, out System.String sTargetURL)
 			{
 				sTargetURL = String.Empty;
-				Int64 nErrNumber = 0;
-				bool bLinkFound = false;
 				IDataBroker appDataBroker;
 				IScreenObjectLauncher appScreenObjectLauncher;
 				IMessage appMessageObject;
@@ -678,8 +676,6 @@ using Plf.Ui.Ramco.Utility;
 
 			public override IAsyncResult BeginPerformTask(AsyncCallback cb, VWRequestState reqState)
 			{
-				Int64 nErrNumber = 0;
-				bool bLinkFound = false;
 				IDataBroker appDataBroker;
 				IScreenObjectLauncher appScreenObjectLauncher;
 				IMessage appMessageObject;
@@ -731,10 +727,7 @@ using Plf.Ui.Ramco.Utility;
 			{
 				VWAsyncResult varVar = ar as VWAsyncResult;
 				VWRequestState reqState = varVar.AsyncState as VWRequestState;
-				VWResponseState respState = varVar.ResponseState as VWResponseState;
 
-				Int64 nErrNumber = 0;
-				bool bLinkFound = false;
 				bool bReturnValue = true;
 				IDataBroker appDataBroker;
 				IScreenObjectLauncher appScreenObjectLauncher;
@@ -1081,7 +1074,6 @@ using Plf.Ui.Ramco.Utility;
 						{
 							iiElement = xmlDom.SelectSingleNode("trpi/scri/ii") as XmlElement;
 						}
-						XmlElement morecolElement = null;
 						switch (sTaskName.ToLower())
 						{
 							case "ezwmainsewiz_satr":
@@ -1189,8 +1181,6 @@ using Plf.Ui.Ramco.Utility;
 			}
 			protected override Boolean ExecuteService(String sServiceName)
 			{
-				String sProcessName = null;
-				bool bReturnValue = true;
 				try
 				{
 					ISessionManager appSManager = (ISessionManager)HttpContext.Current.Session["SessionManager"];
@@ -1250,7 +1240,6 @@ using Plf.Ui.Ramco.Utility;
 
 			protected override IAsyncResult BeginExecuteService ( AsyncCallback cb, VWRequestState reqState  )
 			{
-				String sProcessName = null;
 				try
 				{
 					ISessionManager appSManager = (ISessionManager)HttpContext.Current.Session["SessionManager"];
@@ -1312,7 +1301,6 @@ using Plf.Ui.Ramco.Utility;
 
 			protected override bool EndExecuteService ( IAsyncResult ar  )
 			{
-				String sProcessName = null;
 				bool bReturnValue = true;
 				VWRequestState reqState = ar.AsyncState as VWRequestState;
 				try
@@ -1463,7 +1451,6 @@ using Plf.Ui.Ramco.Utility;
 					XmlElement eltScreenInfo;
 					XmlElement eltDataInfo;
 					XmlElement controlInfoElement;
-					XmlElement morecolElement;
 					XmlNode layoutInfoElement;
 
 					if(xmlDom.SelectSingleNode("trpi/scri/ii") == null)

@@ -187,9 +187,7 @@ namespace ezwizard
         /// <param name="pScreenInfoNode">selected node details</param>
         public bool Update_TaskData_Tree(ref Dictionary<string, object> cContextItemsTree, string sTabName, string sTaskName, ref XmlNode pScreenInfoNode)
         {
-            Boolean oRetResult = false;
-
-            return oRetResult;
+            return false;
         }
 
         /// <summary>

@@ -259,7 +259,6 @@ namespace ezwizard {
         public override bool PerformTask(string sControlID, string sEventName, string sEventDetails, out string sTargetURL)
         {
             sTargetURL = string.Empty;
-            long SQLResult = 0;
             bool isSuccessful = false;
             try
             {
@@ -325,8 +324,6 @@ namespace ezwizard {
 
         public override IAsyncResult BeginPerformTask(AsyncCallback cb, VWRequestState reqState)
         {
-            long SQLResult = 0;
-            bool isSuccessful = false;
             bool result;
             try
             {
@@ -388,9 +385,7 @@ namespace ezwizard {
         {
             VWAsyncResult asyncResult = ar as VWAsyncResult;
             VWRequestState reqState = asyncResult.AsyncState as VWRequestState;
-            long SQLResult = 0;
             bool isSuccessful = true;
-            string ua;
             try
             {
                 Trace.WriteLineIf(SessionManager.m_ILActTraceSwitch.TraceInfo, "EndPerformTask(sControlID = \"" + reqState.Control + "\",  sEventName = \"" + reqState.EventName + "\", sEventDetails = \"" + reqState.EventDetails + "\")", "managefavourites");
@@ -638,7 +633,6 @@ namespace ezwizard {
         #region XML I/O functions
         public override void GetTaskData(string sTabName, string sTaskName, XmlNode nodeScreenInfo)
         {
-            string ua;
             try
             {
                Trace.WriteLineIf( SessionManager.m_ILActTraceSwitch.TraceInfo, "GetTaskData(sTabName = \"" + sTabName + "\", sTaskName = \"" + sTaskName + "\",  nodeScreenInfo = \"" + nodeScreenInfo.OuterXml + "\" )", "managefavourites ");
@@ -782,7 +776,6 @@ namespace ezwizard {
 
         private void ObsoleteGetTaskData(string sTabName, string sTaskName, XmlNode nodeScreenInfo)
         {
-            string ua;
             string _sOU = string.Empty;
             XmlDocument xmlDomTaskData = new XmlDocument();
             try
@@ -849,8 +842,6 @@ namespace ezwizard {
         #region Service Execution functions
         protected override bool ExecuteService(string sServiceName)
         {
-            string connString = null;
-            bool success = true;
             try
             {
                 ISessionManager sessionMgr = (ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"];
@@ -1018,7 +1009,6 @@ namespace ezwizard {
 
         protected override IAsyncResult BeginExecuteService(AsyncCallback cb, VWRequestState reqState)
         {
-            string connString = null;
             try
             {
                 ISessionManager sessionMgr = (ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"];
@@ -1187,7 +1177,6 @@ namespace ezwizard {
         }
         protected override bool EndExecuteService(IAsyncResult ar)
         {
-            string connString = null;
             bool success = true;
             VWRequestState reqState = ar.AsyncState as VWRequestState;
             try
