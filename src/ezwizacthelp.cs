@@ -451,8 +451,8 @@ namespace ezwizard
 		*/
 		public override bool EndPerformTask(IAsyncResult ar)
 		{
-			VWAsyncResult vartmpar = ar as VWAsyncResult;
-			VWRequestState oCurrentState = vartmpar.AsyncState as VWRequestState;
+			VWAsyncResult vwAsyncResult = ar as VWAsyncResult;
+			VWRequestState oCurrentState = vwAsyncResult.AsyncState as VWRequestState;
 			IDataBroker objDataBroker;IScreenObjectLauncher objScreenLauncher;IMessage objMessage;IContext ctxContext;IReportManager objReportManager;ISessionManager objRTSessionManager;
 			try
 			{
@@ -463,7 +463,7 @@ namespace ezwizard
 				objMessage = objRTSessionManager.GetMessageObject();
 				objReportManager = objRTSessionManager.GetReportManager();
 				ctxContext= objRTSessionManager.GetContextObject();
-				VWResponseState oCurrentResState= vartmpar.ResponseState as VWResponseState;
+				VWResponseState oCurrentResState= vwAsyncResult.ResponseState as VWResponseState;
 
 				bool bretval=true;
 				switch (oCurrentState.TaskName)
@@ -910,7 +910,7 @@ namespace ezwizard
 				ISessionManager objRTSessionManager =((ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"]);
 				IServiceExecutor objServiceExecutor = objRTSessionManager.GetServiceExecutor();
 
-				bool ISRunInTransactionScope = base.PreServiceProcess(((VWMsgRequest)reqState).ServiceName , ((VWMsgRequest)reqState).ServiceName);
+				base.PreServiceProcess(((VWMsgRequest)reqState).ServiceName , ((VWMsgRequest)reqState).ServiceName);
 				if (((VWMsgRequest)reqState).ServiceName == "ezwmainsnsrfet")
 				{
 					objServiceExecutor.SetExecutionContext("ezwizard", "ezwmainsnsrfet", "ezwizard" , "ezwizacthelp");

@@ -293,18 +293,18 @@ namespace ezwizard
                     
 
                 case "tskstdwizardlink":
-                   string ehcpcontextvals = HttpContext.Current.Request.QueryString["RVWRTQS_WIZARDDET"].ToLower();
-                   Dictionary<string, string> ezwizdet = new Dictionary<string, string>();
-                   foreach (string pair in ehcpcontextvals.Split(','))
+                   string strQueryString = HttpContext.Current.Request.QueryString["RVWRTQS_WIZARDDET"].ToLower();
+                   Dictionary<string, string> dicWizard = new Dictionary<string, string>();
+                   foreach (string pair in strQueryString.Split(','))
                    {
                        string[] elements = pair.Split(':');
                        if (elements.Length > 1)
-                           ezwizdet.Add(elements[0], elements[1]);
+                           dicWizard.Add(elements[0], elements[1]);
                    }
-                   string actnvals = ezwizdet["actntype"];
+                   string ezwz_ActionType = dicWizard["actntype"];
                    
                    //if user is directed to save screen , do not open selection screen 
-                   if(actnvals!="savetask") 
+                   if(ezwz_ActionType!="savetask") 
                    resState.TargetURL = screenObjectLauncher.EndLaunchScreenObject(ar);
                     
                     

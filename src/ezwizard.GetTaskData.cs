@@ -33,19 +33,19 @@ namespace ezwizard
           Ramco.VW.RT.Web.Core.IContext context = objSM.GetContextObject();
 
           XmlDocument oDoc = nodeScreenInfo.OwnerDocument;
-          XmlElement eleControlsInfo = null, eleDirtyTabs = null;
+          XmlElement eleControlsInfo = null, eleScreenInfo = null;
 
           eleControlsInfo = GetControlInfoElement(oDoc, nodeScreenInfo);
-          XmlNode elementLucVal = GetLayoutControlInfoElement(oDoc, nodeScreenInfo);
+          XmlNode eleLayoutControlsInfo = GetLayoutControlInfoElement(oDoc, nodeScreenInfo);
 
 
           if (oDoc.SelectSingleNode("trpi/scri/ii") == null)
           {
-            eleDirtyTabs = oDoc.CreateElement("ii");
-            nodeScreenInfo.AppendChild(eleDirtyTabs);
+            eleScreenInfo = oDoc.CreateElement("ii");
+            nodeScreenInfo.AppendChild(eleScreenInfo);
           }
           else
-            eleDirtyTabs = oDoc.SelectSingleNode("trpi/scri/ii") as XmlElement;
+            eleScreenInfo = oDoc.SelectSingleNode("trpi/scri/ii") as XmlElement;
           XmlElement elem = null;
 
           switch (sTaskName.ToLower())

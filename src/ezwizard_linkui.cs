@@ -725,8 +725,8 @@ using Plf.Ui.Ramco.Utility;
 
 			public override bool EndPerformTask(IAsyncResult ar)
 			{
-				VWAsyncResult varVar = ar as VWAsyncResult;
-				VWRequestState reqState = varVar.AsyncState as VWRequestState;
+				VWAsyncResult vwAsyncResult = ar as VWAsyncResult;
+				VWRequestState reqState = vwAsyncResult.AsyncState as VWRequestState;
 
 				bool bReturnValue = true;
 				IDataBroker appDataBroker;
@@ -1245,7 +1245,7 @@ using Plf.Ui.Ramco.Utility;
 					ISessionManager appSManager = (ISessionManager)HttpContext.Current.Session["SessionManager"];
 					IServiceExecutor appServiceExecutor = appSManager.GetServiceExecutor();
 
-					Boolean bExecuteService = PreServiceProcess ( ((VWMsgRequest) reqState).ServiceName , ((VWMsgRequest)reqState).ServiceName );
+					PreServiceProcess ( ((VWMsgRequest) reqState).ServiceName , ((VWMsgRequest)reqState).ServiceName );
 
 					if(((VWMsgRequest) reqState).ServiceName == "ezwmainsesrfet")
 					{

@@ -644,18 +644,18 @@ namespace ezwizard {
                     IContext context = sessionMgr.GetContextObject();
                     #region  Code Modified on 17/12/2006 for Multi-Relational Objects
                     XmlDocument xmlDom = nodeScreenInfo.OwnerDocument;
-                    XmlElement intermediateNode = null;
-                    XmlElement ControlInfoElement = null;
-                    intermediateNode = GetControlInfoElement(xmlDom, nodeScreenInfo);
+                    XmlElement eltControlInfo = null;
+                    XmlElement eltInfoElement = null;
+                    eltControlInfo = GetControlInfoElement(xmlDom, nodeScreenInfo);
                     XmlNode LayoutControlInfoElement = GetLayoutControlInfoElement(xmlDom, nodeScreenInfo);
                     if (xmlDom.SelectSingleNode("trpi/scri/ii") == null)
                     {
-                        ControlInfoElement = xmlDom.CreateElement("ii");
-                        nodeScreenInfo.AppendChild(ControlInfoElement);
+                        eltInfoElement = xmlDom.CreateElement("ii");
+                        nodeScreenInfo.AppendChild(eltInfoElement);
                     }
                     else
                     {
-                        ControlInfoElement = xmlDom.SelectSingleNode("trpi/scri/ii") as XmlElement;
+                        eltInfoElement = xmlDom.SelectSingleNode("trpi/scri/ii") as XmlElement;
                     }
                     #endregion
 
@@ -666,7 +666,7 @@ namespace ezwizard {
                             switch (sTabName.ToLower())
                             {
                                 case "group":
-                                    m_conmlgruopgrd.RenderAsXML(RenderType.StaticOnly, intermediateNode);
+                                    m_conmlgruopgrd.RenderAsXML(RenderType.StaticOnly, eltControlInfo);
                                     break;
                                 default:
                                     AddDirtyTab(xmlDom, eltDTabs, "group");
@@ -674,16 +674,16 @@ namespace ezwizard {
                             }
                             break;
                         case "ezwmains4groupdui":
-                            m_conhdnhdncustomer.RenderAsXML(RenderType.DataContentOnly, intermediateNode);
-                            m_conhdnhdnproject.RenderAsXML(RenderType.DataContentOnly, intermediateNode);
-                            m_conhdnprj_hdn_ctrl.RenderAsXML(RenderType.DataContentOnly, intermediateNode);
+                            m_conhdnhdncustomer.RenderAsXML(RenderType.DataContentOnly, eltControlInfo);
+                            m_conhdnhdnproject.RenderAsXML(RenderType.DataContentOnly, eltControlInfo);
+                            m_conhdnprj_hdn_ctrl.RenderAsXML(RenderType.DataContentOnly, eltControlInfo);
 
                             switch (sTabName.ToLower())
                             {
                                 case "groupitem":
-                                    m_concmbgroupdesc.RenderAsXML(RenderType.DataContentOnly, intermediateNode);
-                                    m_condspgroupname.RenderAsXML(RenderType.DataContentOnly, intermediateNode);
-                                    m_conmlitemgrd.RenderAsXML(RenderType.StaticOnly, intermediateNode);
+                                    m_concmbgroupdesc.RenderAsXML(RenderType.DataContentOnly, eltControlInfo);
+                                    m_condspgroupname.RenderAsXML(RenderType.DataContentOnly, eltControlInfo);
+                                    m_conmlitemgrd.RenderAsXML(RenderType.StaticOnly, eltControlInfo);
                                     break;
                                 default:
                                     AddDirtyTab(xmlDom, eltDTabs, "groupitem");
@@ -694,7 +694,7 @@ namespace ezwizard {
                             switch (sTabName.ToLower())
                             {
                                 case "groupitem":
-                                    m_conmlitemgrd.RenderAsXML(RenderType.StaticOnly, intermediateNode);
+                                    m_conmlitemgrd.RenderAsXML(RenderType.StaticOnly, eltControlInfo);
                                     break;
                                 default:
                                     AddDirtyTab(xmlDom, eltDTabs, "groupitem");
@@ -702,16 +702,16 @@ namespace ezwizard {
                             }
                             break;
                         case "ezwmains4itemsatr":
-                            m_conhdnhdncustomer.RenderAsXML(RenderType.DataContentOnly, intermediateNode);
-                            m_conhdnhdnproject.RenderAsXML(RenderType.DataContentOnly, intermediateNode);
-                            m_conhdnprj_hdn_ctrl.RenderAsXML(RenderType.DataContentOnly, intermediateNode);
+                            m_conhdnhdncustomer.RenderAsXML(RenderType.DataContentOnly, eltControlInfo);
+                            m_conhdnhdnproject.RenderAsXML(RenderType.DataContentOnly, eltControlInfo);
+                            m_conhdnprj_hdn_ctrl.RenderAsXML(RenderType.DataContentOnly, eltControlInfo);
 
                             switch (sTabName.ToLower())
                             {
                                 case "groupitem":
-                                    m_concmbgroupdesc.RenderAsXML(RenderType.DataContentOnly, intermediateNode);
-                                    m_condspgroupname.RenderAsXML(RenderType.DataContentOnly, intermediateNode);
-                                    m_conmlitemgrd.RenderAsXML(RenderType.StaticOnly, intermediateNode);
+                                    m_concmbgroupdesc.RenderAsXML(RenderType.DataContentOnly, eltControlInfo);
+                                    m_condspgroupname.RenderAsXML(RenderType.DataContentOnly, eltControlInfo);
+                                    m_conmlitemgrd.RenderAsXML(RenderType.StaticOnly, eltControlInfo);
                                     break;
                                 default:
                                     AddDirtyTab(xmlDom, eltDTabs, "groupitem");
@@ -719,20 +719,20 @@ namespace ezwizard {
                             }
                             break;
                         case "ezwmains4save1tr":
-                            m_conhdnhdncustomer.RenderAsXML(RenderType.DataContentOnly, intermediateNode);
-                            m_conhdnhdnproject.RenderAsXML(RenderType.DataContentOnly, intermediateNode);
-                            m_conhdnprj_hdn_ctrl.RenderAsXML(RenderType.DataContentOnly, intermediateNode);
+                            m_conhdnhdncustomer.RenderAsXML(RenderType.DataContentOnly, eltControlInfo);
+                            m_conhdnhdnproject.RenderAsXML(RenderType.DataContentOnly, eltControlInfo);
+                            m_conhdnprj_hdn_ctrl.RenderAsXML(RenderType.DataContentOnly, eltControlInfo);
 
                             switch (sTabName.ToLower())
                             {
                                 case "group":
-                                    m_conmlgruopgrd.RenderAsXML(RenderType.StaticOnly, intermediateNode);
+                                    m_conmlgruopgrd.RenderAsXML(RenderType.StaticOnly, eltControlInfo);
                                     AddDirtyTab(xmlDom, eltDTabs, "groupitem");
                                     break;
                                 case "groupitem":
-                                    m_condspgroupname.RenderAsXML(RenderType.DataContentOnly, intermediateNode);
-                                    m_concmbgroupdesc.RenderAsXML(RenderType.StaticOnly, intermediateNode);
-                                    m_conmlitemgrd.RenderAsXML(RenderType.StaticOnly, intermediateNode);
+                                    m_condspgroupname.RenderAsXML(RenderType.DataContentOnly, eltControlInfo);
+                                    m_concmbgroupdesc.RenderAsXML(RenderType.StaticOnly, eltControlInfo);
+                                    m_conmlitemgrd.RenderAsXML(RenderType.StaticOnly, eltControlInfo);
                                     AddDirtyTab(xmlDom, eltDTabs, "group");
                                     break;
                                 default:
@@ -758,12 +758,12 @@ namespace ezwizard {
 
         private void AddDirtyTab(XmlDocument xmlDom, XmlElement eltDTabs, string tabName)
         {
-            XmlElement ControlInfoElement = xmlDom.SelectSingleNode("trpi/scri/ii") as XmlElement;
+            XmlElement eltInfoElement = xmlDom.SelectSingleNode("trpi/scri/ii") as XmlElement;
             eltDTabs = xmlDom.SelectSingleNode("//dtabs") as XmlElement;
             if (eltDTabs == null)
             {
                 eltDTabs = xmlDom.CreateElement("dtabs");
-                ControlInfoElement.AppendChild(eltDTabs);
+                eltInfoElement.AppendChild(eltDTabs);
             }
             XmlElement eltTab = xmlDom.SelectSingleNode("//dtabs/t[@n='" + tabName + "']") as XmlElement;
             if (eltTab == null)
@@ -1013,7 +1013,7 @@ namespace ezwizard {
             {
                 ISessionManager sessionMgr = (ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"];
                 IServiceExecutor srvExecutor = sessionMgr.GetServiceExecutor();
-                bool bSucceeded =base.PreServiceProcess(reqState.ServiceName, reqState.ServiceName);
+                base.PreServiceProcess(reqState.ServiceName, reqState.ServiceName);
 
                 if (reqState.ServiceName == "ezwmngfavsrfet")
                 {
@@ -1379,7 +1379,7 @@ namespace ezwizard {
             XmlDocument xmlDom;
             XmlElement eltInfoElement;
             XmlElement eltDataInfo;
-            XmlElement eltDefninfo;
+            XmlElement eltControlInfo;
             IContext context;
             IAuthorizedActivitiesAndOULists activityInfo;
             try
@@ -1418,13 +1418,13 @@ namespace ezwizard {
                     }
                     eltDataInfo = xmlDom.CreateElement("dti");
                     nodeScreenInfo.AppendChild(eltDataInfo);
-                    eltDefninfo = GetControlInfoElement(xmlDom, nodeScreenInfo);
+                    eltControlInfo = GetControlInfoElement(xmlDom, nodeScreenInfo);
                     XmlNode LayoutControlInfoElement = GetLayoutControlInfoElement(xmlDom, nodeScreenInfo);
                 }
                 else
                 {
                     eltInfoElement = xmlDom.SelectSingleNode("trpi/scri/ii") as XmlElement;
-                    eltDefninfo = xmlDom.SelectSingleNode("trpi/scri/ci") as XmlElement;
+                    eltControlInfo = xmlDom.SelectSingleNode("trpi/scri/ci") as XmlElement;
                 }
                 switch (sTabName.ToLower())
                 {
