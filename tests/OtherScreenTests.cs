@@ -9,7 +9,7 @@ namespace tests
 	public class HelpLinkAndFavouritesTests
 	{
 		[Fact]
-		public void J8_ActivityHelpSearchesAndAnswersTheSelectedRows()
+		public void ActivityHelpSearchesAndAnswersTheSelectedRows()
 		{
 			example.Host host = new example.Host(System.IO.TextWriter.Null);
 			string[] outputs = Requests.Run(host, "data activityname purchase", "data activityname sales", "data activitydesc Purchase order", "data activitydesc Sales order",
@@ -42,7 +42,7 @@ namespace tests
 		}
 
 		[Fact]
-		public void J9_WizardLinkScreenOpensWithItsLinkData()
+		public void WizardLinkScreenOpensWithItsLinkData()
 		{
 			example.Host host = new example.Host(System.IO.TextWriter.Null);
 			IILBO screen = Requests.Session(host).GetActivity("ezwizard").GetILBO("ezwizard_linkui");
@@ -61,7 +61,7 @@ namespace tests
 		}
 
 		[Fact]
-		public void J10_ManageFavouritesSavesAndFetchesGroupsAndItems()
+		public void ManageFavouritesSavesAndFetchesGroupsAndItems()
 		{
 			foreach (string sRequest in new[] { "task", "tasksync" })
 			{

@@ -8,7 +8,7 @@ namespace tests
 	public class ActivityTests
 	{
 		[Fact]
-		public void J1_HandsOutNumbersAndDisposesTheFourScreens()
+		public void ActivityHandsOutNumbersAndDisposesTheFourScreens()
 		{
 			example.Host host = new example.Host(System.IO.TextWriter.Null);
 			CActivity activity = Requests.Session(host).GetActivity("ezwizard");
@@ -51,7 +51,7 @@ namespace tests
 	public class EzwizardTests
 	{
 		[Fact]
-		public void J2_OpenRunsInitThenFetchAndAnswersTheScreen()
+		public void OpenRunsInitThenFetchAndAnswersTheScreen()
 		{
 			string[] outputs = Requests.Run("data txtshortcutkey F3", "open ezwizard", "tab ezwizard favorites", "tab ezwizard nosuch");
 			string open = outputs[1];
@@ -68,7 +68,7 @@ namespace tests
 		}
 
 		[Fact]
-		public void J2_ScreenIsBuiltWithTabsControlsAndSyncPreProcesses()
+		public void ScreenIsBuiltWithTabsControlsAndSyncPreProcesses()
 		{
 			example.Host host = new example.Host(System.IO.TextWriter.Null);
 			SessionManager session = Requests.Session(host);
@@ -104,7 +104,7 @@ namespace tests
 		}
 
 		[Fact]
-		public void J3_ServiceTaskRendersItsControlsOnItsTabAndMarksTheOthersDirty()
+		public void ServiceTaskRendersItsControlsOnItsTabAndMarksTheOthersDirty()
 		{
 			string[] outputs = Requests.Run("data mlfavgrid fav one", "data mlfavgrid fav two", "open ezwizard",
 				"set ezwizard txtfavoritescontent txtfavoritescontent mine",
@@ -122,7 +122,7 @@ namespace tests
 		}
 
 		[Fact]
-		public void J3_EveryServiceTaskSetsItsTaskTypeAndRunsItsService()
+		public void EveryServiceTaskSetsItsTaskTypeAndRunsItsService()
 		{
 			example.Host host = new example.Host(System.IO.TextWriter.Null);
 			Requests.Run(host, "open ezwizard");
@@ -142,7 +142,7 @@ namespace tests
 		}
 
 		[Fact]
-		public void J3_FailingTaskLeavesAMessage()
+		public void FailingTaskLeavesAMessage()
 		{
 			string[] outputs = Requests.Run("open ezwizard", "data error Wizard name already exists", "task ezwizard ezwmainscwizarnlk wizard1", "task ezwizard ezwmainscwizarnlk wizard1");
 			Assert.Contains("message: SRV0001 Wizard name already exists", outputs[2]);
@@ -150,7 +150,7 @@ namespace tests
 		}
 
 		[Fact]
-		public void J4_TreeTaskRendersTheNodesWithTheirImages()
+		public void TreeTaskRendersTheNodesWithTheirImages()
 		{
 			example.Host host = new example.Host(System.IO.TextWriter.Null);
 			Requests.Run(host, "open ezwizard", "data businessprocesstree n1|0|Sales|root", "data businessprocesstree n2|n1|Orders|businessprocess");
@@ -171,7 +171,7 @@ namespace tests
 		}
 
 		[Fact]
-		public void J5_InboxActionLaunchesTheNamedScreenWithItsSubData()
+		public void InboxActionLaunchesTheNamedScreenWithItsSubData()
 		{
 			string sAction = "set ezwizard txtperformedaction txtperformedaction 1::#::1::#::Purchase::#::p::#::{0}::#::c::#::6::#::7::#::ezwizard::#::ezwizacthelp::#::10::#::txtactname::~::txtactname::~::purchase";
 			foreach (string sRequest in new[] { "task", "tasksync" })
@@ -193,7 +193,7 @@ namespace tests
 		}
 
 		[Fact]
-		public void J6_LinksToManageFavouritesActivityHelpAndTheWizardLinkScreen()
+		public void LinksToManageFavouritesActivityHelpAndTheWizardLinkScreen()
 		{
 			foreach (string sRequest in new[] { "task", "tasksync" })
 			{
@@ -222,7 +222,7 @@ namespace tests
 		}
 
 		[Fact]
-		public void J7_StandardWizardLinkLaunchesOrSavesTheCapturedValues()
+		public void StandardWizardLinkLaunchesOrSavesTheCapturedValues()
 		{
 			string sLinkData = "<link_data><ilbo><di sq='2' sil='ezwizacthelp' til='ezwizard_linkui' scid='txtactname' scvn='txtactname' tcid='hdnwiz_link_ctrl3' tcvn='hdnwiz_link_ctrl3'/></ilbo>"
 				+ "<step><di tsq='3' ssq='1' scid='mlactivityml' scvn='3' tcid='txtactname' tcvn='txtactname'/></step></link_data>";
@@ -247,7 +247,7 @@ namespace tests
 		}
 
 		[Fact]
-		public void J11_ParentContextsUnknownControlAndReset()
+		public void ParentContextsUnknownControlAndReset()
 		{
 			example.Host host = new example.Host(System.IO.TextWriter.Null);
 			SessionManager session = Requests.Session(host);
@@ -271,7 +271,7 @@ namespace tests
 		}
 
 		[Fact]
-		public void J12_LinkDataFillsTheWizardLinkControls()
+		public void LinkDataFillsTheWizardLinkControls()
 		{
 			example.Host host = new example.Host(System.IO.TextWriter.Null);
 			IILBO screen = Requests.Session(host).GetActivity("ezwizard").GetILBO("ezwizard");
