@@ -629,6 +629,8 @@ namespace ezwizard
 			{
 				Trace.WriteLineIf(SessionManager.m_ILActTraceSwitch.TraceInfo,"EndPreProcess3()","ezwizacthelp ");
 				bRetVal= EndExecuteService(ar);
+				if (bRetVal && iEDKEIExists)
+					bRetVal = base.EndPreProcess3(ar);
 				return bRetVal;
 			}
 			catch(Exception excep)

@@ -365,7 +365,7 @@ namespace ezwizard
                 bRetval = ExecuteService("ezwmscrsrinit");
                 dataBroker.Transfer(TransferDirection.Output, "ezwizard", "ezwizard");
                                             
-                if (iEDKEIExists)
+                if (bRetval && iEDKEIExists)
                 {
                      bRetval =  base.PreProcess2();
                 }
@@ -462,6 +462,7 @@ namespace ezwizard
              {
                  Trace.WriteLineIf(SessionManager.m_ILActTraceSwitch.TraceInfo, "EndPreProcess3()", "ezwizard ");
                  bRetval = base.EndExecuteService(ar);
+                 if (bRetval && iEDKEIExists) bRetval = base.EndPreProcess3(ar);
                  return bRetval;
              }
              catch (Exception e)

@@ -948,6 +948,11 @@ using Plf.Ui.Ramco.Utility;
 						"ezwizard_linkui "
 					);
 					result = EndExecuteService(ar);
+					if(result && iEDKEIExists)
+					{
+						result = base.EndPreProcess3(ar);
+					}
+
 					return result;
 				}
 				catch (System.Exception exp)

@@ -458,7 +458,7 @@ namespace ezwizard {
                 Ramco.VW.RT.Web.Core.ISessionManager sessionMgr = (Ramco.VW.RT.Web.Core.ISessionManager)System.Web.HttpContext.Current.Session["SessionManager"];
                 IDataBroker dataBroker = sessionMgr.GetDataBroker();
                 bSucceeded = ExecuteService("ezwmngfavsrinit");
-                if (iEDKEIExists)
+                if (bSucceeded && iEDKEIExists)
                 {
                     bSucceeded = base.PreProcess2();
                 }
@@ -553,6 +553,8 @@ namespace ezwizard {
             {
                  Trace.WriteLineIf( SessionManager.m_ILActTraceSwitch.TraceInfo, "EndPreProcess3()", "managefavourites ");
                 bSucceeded = EndExecuteService(ar);
+                if (bSucceeded && iEDKEIExists)
+                    bSucceeded = base.EndPreProcess3(ar);
                 return bSucceeded;
             }
             catch (Exception e)
